@@ -331,9 +331,8 @@ public partial class frmMain : Form
                 if(askForAName(ref name))
                 {
                     fileBeingEdited = path + name + ".cpa";
-                    // This relative path resolves against the current directory, not the
-                    // executable folder.
-                    htmlData = File.ReadAllText(@"RequiredFiles\codeproject_template.htm", Encoding.UTF8);
+                    htmlData = File.ReadAllText(Path.GetDirectoryName(Application.ExecutablePath) +
+                        @"\RequiredFiles\codeproject_template.htm", Encoding.UTF8);
 
                     File.WriteAllText(fileBeingEdited,
                         fileHeader + htmlData, Encoding.UTF8);
