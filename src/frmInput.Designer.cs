@@ -86,7 +86,7 @@ partial class frmInput
         this.MinimizeBox = false;
         this.Name = "frmInput";
         this.ShowInTaskbar = false;
-        this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+        this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
         this.Text = "New Article";
         this.ResumeLayout(false);
         this.PerformLayout();
