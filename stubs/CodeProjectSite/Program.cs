@@ -18,7 +18,7 @@ public static class Program
     class Member { public string email, password, name, fullName; }
     class Article { public string member, title, posted, body; public int views; public double rating; }
 
-    static string folder = Path.GetDirectoryName(typeof(Program).Assembly.Location);
+    static string folder = AppDomain.CurrentDomain.BaseDirectory;
     static List<Member> members = new List<Member>();
     static List<Article> articles = new List<Article>();
     static Dictionary<string, Member> sessions = new Dictionary<string, Member>();
