@@ -159,5 +159,19 @@ public class OnlineTests : ChildTest
         Assert.False(Get<ComboBox>(form, "cbArticles").Visible);
         Assert.Equal("Login", Get<Button>(form, "btnLoginLogout").Text);
     }
+
+    [Fact]
+    public void AFailedLogoutSaysErrorAndStaysLoggedIn()
+    {
+        if(InParent())
+            return;
+        frmMain form = login("john@example.com", "secret");
+        Settings.Default["SiteUrl"] = "http://127.0.0.1:1/";
+        Click(form, "btnLoginLogout");
+        WaitFor(() => Status(form) != "Please wait...");
+        Assert.Equal("Error!", Status(form));
+        Assert.Equal("Logout", Get<Button>(form, "btnLoginLogout").Text);
+        Assert.True(Get<Button>(form, "btnLoginLogout").Enabled);
+    }
 }
 }
