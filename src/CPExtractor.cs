@@ -40,6 +40,9 @@ public class CPExtractor
     public Action After_LoadLogoutPage;
     public Action After_LoadAnArticle;
 
+    // A signed-in page shows the member's full name.
+    const string memberFullNamePattern = "<span id=\"memberFullName\">(.*?)</span>";
+
     Form form;
     CookieContainer cookies = new CookieContainer();
 
@@ -70,7 +73,7 @@ public class CPExtractor
                 {
                     page = loadPage(new Uri(loginUri, find(page, "<form[^>]*\\saction=\"([^\"]*)\"")),
                         "Email=" + Uri.EscapeDataString(email) + "&Password=" + Uri.EscapeDataString(password));
-                    memberFullName = find(page, "<span id=\"memberFullName\">(.*?)</span>");
+                    memberFullName = find(page, memberFullNamePattern);
                 }
                 catch
                 { memberFullName = null; }
@@ -101,8 +104,7 @@ public class CPExtractor
             {
                 try
                 {
-                    isLoggedIn = find(loadPage(siteUri("logout"), null),
-                        "<span id=\"memberFullName\">(.*?)</span>") != null;
+                    isLoggedIn = find(loadPage(siteUri("logout"), null), memberFullNamePattern) != null;
                     navigatedFor = NavigatedFor.LogoutPage;
                 }
                 catch
