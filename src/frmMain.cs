@@ -269,11 +269,13 @@ public partial class frmMain : Form
             frmInput frm = new frmInput();
             if(frm.ShowDialog() != DialogResult.OK)
             {
+                frm.Dispose();
                 lblProcessInfo.Text = "Cancelled.";
                 return false;
             }
 
             fileName = frm.txtName.Text;
+            frm.Dispose();
 
             try
             { Path.GetFullPath(fileName); }
