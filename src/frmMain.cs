@@ -201,8 +201,10 @@ public partial class frmMain : Form
                 if(askForAPath(ref path))
                 {
                     lblProcessInfo.Text = "Please wait while selected article and related images are being loaded...";
-                    // The article name becomes the file name. path already ends with a backslash.
-                    fileBeingEdited = path + cPExtractor.articles[cbArticles.SelectedIndex].name + ".cpa";
+                    // The article name, with '_' for each character not allowed in a file name,
+                    // becomes the file name. path already ends with a backslash.
+                    fileBeingEdited = path + string.Join("_", cPExtractor.articles[cbArticles.SelectedIndex].name
+                        .Split(Path.GetInvalidFileNameChars())) + ".cpa";
                 }
                 else
                     return;

@@ -55,7 +55,7 @@ public class OnlineTests : ChildTest
             "Hello jsmith, you have 2 article(s) and your average article rating is 4,25." }, statuses);
         ComboBox articles = Get<ComboBox>(form, "cbArticles");
         Assert.True(articles.Visible);
-        Assert.Equal(new[] { "Drawing A Diagram", "A Small Text Parser" }, articles.Items.Cast<string>());
+        Assert.Equal(new[] { "Drawing A Diagram", "A Small Text/CSV Parser" }, articles.Items.Cast<string>());
         Assert.Equal("Logout", Get<Button>(form, "btnLoginLogout").Text);
         Assert.True(Get<Button>(form, "btnEdit").Enabled);
     }
@@ -129,6 +129,12 @@ public class OnlineTests : ChildTest
             File.ReadAllText(file, Encoding.UTF8));
         Assert.Equal(File.ReadAllBytes(Path.Combine(ExeFolder, "images", "diagram.png")),
             File.ReadAllBytes(Path.Combine(folder, "diagram.png")));
+
+        // A character not allowed in a file name becomes '_'.
+        Get<ComboBox>(form, "cbArticles").SelectedIndex = 1;
+        Click(form, "btnEdit");
+        WaitFor(() => File.Exists(Path.Combine(folder, "A Small Text_CSV Parser.cpa")) || Messages.Count > 0);
+        Assert.Empty(Messages);
     }
 
     [Fact]
