@@ -31,7 +31,7 @@ public partial class frmMain
         this.components = new System.ComponentModel.Container();
         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmMain));
         this.pnlLogin = new System.Windows.Forms.Panel();
-        this.llAbout = new System.Windows.Forms.LinkLabel();
+        this.llExit = new System.Windows.Forms.LinkLabel();
         this.groupBox2 = new System.Windows.Forms.GroupBox();
         this.btnBrowse = new System.Windows.Forms.Button();
         this.btnNew = new System.Windows.Forms.Button();
@@ -41,7 +41,7 @@ public partial class frmMain
         this.txtPwd = new System.Windows.Forms.TextBox();
         this.btnLoginLogout = new System.Windows.Forms.Button();
         this.txtEmail = new System.Windows.Forms.TextBox();
-        this.llExit = new System.Windows.Forms.LinkLabel();
+        this.llAbout = new System.Windows.Forms.LinkLabel();
         this.wbForCKEditor = new System.Windows.Forms.WebBrowser();
         this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
         this.mnSave = new System.Windows.Forms.ToolStripMenuItem();
@@ -60,27 +60,27 @@ public partial class frmMain
         // 
         // pnlLogin
         // 
-        this.pnlLogin.Controls.Add(this.llAbout);
+        this.pnlLogin.Controls.Add(this.llExit);
         this.pnlLogin.Controls.Add(this.groupBox2);
         this.pnlLogin.Controls.Add(this.groupBox1);
-        this.pnlLogin.Controls.Add(this.llExit);
+        this.pnlLogin.Controls.Add(this.llAbout);
         this.pnlLogin.Dock = System.Windows.Forms.DockStyle.Top;
         this.pnlLogin.Location = new System.Drawing.Point(0, 0);
         this.pnlLogin.Name = "pnlLogin";
         this.pnlLogin.Size = new System.Drawing.Size(762, 63);
         this.pnlLogin.TabIndex = 3;
         // 
-        // llAbout
+        // llExit
         // 
-        this.llAbout.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-        this.llAbout.AutoSize = true;
-        this.llAbout.Location = new System.Drawing.Point(726, 33);
-        this.llAbout.Name = "llAbout";
-        this.llAbout.Size = new System.Drawing.Size(24, 13);
-        this.llAbout.TabIndex = 14;
-        this.llAbout.TabStop = true;
-        this.llAbout.Text = "Exit";
-        this.llAbout.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.llExit_LinkClicked);
+        this.llExit.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+        this.llExit.AutoSize = true;
+        this.llExit.Location = new System.Drawing.Point(726, 33);
+        this.llExit.Name = "llExit";
+        this.llExit.Size = new System.Drawing.Size(24, 13);
+        this.llExit.TabIndex = 14;
+        this.llExit.TabStop = true;
+        this.llExit.Text = "Exit";
+        this.llExit.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.llExit_LinkClicked);
         // 
         // groupBox2
         // 
@@ -192,17 +192,17 @@ public partial class frmMain
         this.txtEmail.Enter += new System.EventHandler(this.txtEmail_Enter);
         this.txtEmail.Leave += new System.EventHandler(this.txtEmail_Leave);
         // 
-        // llExit
+        // llAbout
         // 
-        this.llExit.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-        this.llExit.AutoSize = true;
-        this.llExit.Location = new System.Drawing.Point(715, 17);
-        this.llExit.Name = "llExit";
-        this.llExit.Size = new System.Drawing.Size(35, 13);
-        this.llExit.TabIndex = 9;
-        this.llExit.TabStop = true;
-        this.llExit.Text = "About";
-        this.llExit.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.llAbout_LinkClicked);
+        this.llAbout.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+        this.llAbout.AutoSize = true;
+        this.llAbout.Location = new System.Drawing.Point(715, 17);
+        this.llAbout.Name = "llAbout";
+        this.llAbout.Size = new System.Drawing.Size(35, 13);
+        this.llAbout.TabIndex = 9;
+        this.llAbout.TabStop = true;
+        this.llAbout.Text = "About";
+        this.llAbout.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.llAbout_LinkClicked);
         // 
         // wbForCKEditor
         // 
@@ -323,12 +323,12 @@ public partial class frmMain
     private System.Windows.Forms.Button btnNew;
     private System.Windows.Forms.WebBrowser wbForCKEditor;
     private System.Windows.Forms.StatusStrip statusStrip1;
-    private System.Windows.Forms.LinkLabel llExit;
+    private System.Windows.Forms.LinkLabel llAbout;
     private System.Windows.Forms.Button btnBrowse;
     private System.Windows.Forms.ToolStripStatusLabel lblProcessInfo;
     private System.Windows.Forms.GroupBox groupBox2;
     private System.Windows.Forms.GroupBox groupBox1;
-    private System.Windows.Forms.LinkLabel llAbout;
+    private System.Windows.Forms.LinkLabel llExit;
     private System.Windows.Forms.PictureBox pbMain;
     private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
     private System.Windows.Forms.ToolStripMenuItem mnSave;
