@@ -297,7 +297,7 @@ public partial class frmMain
         this.Name = "frmMain";
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
         this.Text = "CodeProject Article Editor [VersionInfo] - Jane Doe";
-        this.Load += new System.EventHandler(this.Form1_Load);
+        this.Load += new System.EventHandler(this.frmMain_Load);
         this.pnlLogin.ResumeLayout(false);
         this.pnlLogin.PerformLayout();
         this.groupBox2.ResumeLayout(false);

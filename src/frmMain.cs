@@ -23,7 +23,7 @@ public partial class frmMain : Form
         InitializeComponent();
     }
 
-    void Form1_Load(object sender, EventArgs e)
+    void frmMain_Load(object sender, EventArgs e)
     {
         this.Text = this.Text.Replace("[VersionInfo]",
             "v" + Application.ProductVersion.ToString());

@@ -14,7 +14,7 @@ using Xunit;
 namespace CodeProjectArticleEditor.Tests
 {
 /// <summary>
-/// Form1_Load takes the test host's own arguments for a file to open and may end the process, and
+/// frmMain_Load takes the test host's own arguments for a file to open and may end the process, and
 /// the form's dialogs are modal. So each test runs its body in a child process, `mono` on this
 /// exe with the file to open as its only argument, where a timer answers the dialogs as a user
 /// would.
