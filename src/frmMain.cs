@@ -26,7 +26,7 @@ public partial class frmMain : Form
     void frmMain_Load(object sender, EventArgs e)
     {
         this.Text = this.Text.Replace("[VersionInfo]",
-            "v" + Application.ProductVersion.ToString());
+            "v" + Application.ProductVersion);
 
         CKEditorPath = Path.GetDirectoryName(Application.ExecutablePath) +
             @"\RequiredFiles\Editor.htm";
